@@ -12,11 +12,7 @@ using BELNOLIO.License;
 using BELNOLIOCommonClasses;
 using BELNOLIOCommonClasses.Logging;
 using BELNOLIOCommonClasses.Helpers;
-using BELNOLIOCommonClasses.VismaAccounts;
-using BELNOLIOCommonClasses.Connections.SQL;
 using BELNOLIOCommonClasses.Utils;
-using BELNOLIOCommonClasses.VismaObjects;
-using BELNOLIOCommonClasses.Connections;
 
 
 namespace pConOrderImport

@@ -1,5 +1,4 @@
 using BELNOLIO.Adk;
-using BELNOLIOCommonClasses.Extensions;
 using BELNOLIOCommonClasses.Logging;
 using BELNOLIOCommonClasses.Models;
 using pConOrderImport.Properties;

@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Reflection;
-using BELNOLIOCommonClasses.Extensions;
 using BELNOLIOCommonClasses.Logging;
 
 namespace pConOrderImport.Helpers
