@@ -1,0 +1,66 @@
+using BELNOLIO.Adk;
+using pConOrderImport.Controllers;
+using pConOrderImport.Helpers;
+using pConOrderImport.Models;
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml.Serialization;
+using Xunit;
+
+namespace pConOrderImport.Tests
+{
+    public class CreateDocumentTests
+    {
+        static AdkCompany ReadCompany(string folder)
+        {
+            using (var stream = File.OpenRead(Path.Combine(folder, AdminController.CompanyFileName)))
+                return (AdkCompany)new XmlSerializer(typeof(AdkCompany)).Deserialize(stream);
+        }
+
+        [Fact]
+        public void The_order_holds_the_rows_of_the_tree_and_the_file_is_archived()
+        {
+            var folder = TestCompany.Create();
+            using (var dialog = TestCompany.OpenDialog(ApplicationCommandLines.ActionType.ImportpConOrderAction))
+            {
+                var file = TestCompany.WriteCsv(folder, "Pos;Artikel;Antal", "1;SOFA3-BLUE;2", "2;TABLE1;1");
+                TestCompany.PickFile(dialog, file);
+                TestCompany.Field<TreeView>(dialog, "ArticlesTree").SelectedNode = TestCompany.Field<TreeView>(dialog, "ArticlesTree").Nodes[0];
+                TestCompany.Field<ComboBox>(dialog, "ProductionMethodCombo").SelectedItem = "L";
+                var rows = TestCompany.Field<AdminOrderRow[]>(dialog, "_rows");
+
+                Assert.Equal(1, ApplicationController.CreateOrderInAdmin("1001", rows));
+                ApplicationController.ArchiveThisFile(file);
+
+                var order = ReadCompany(folder).Documents.Single();
+                Assert.Equal("Order", order.Kind);
+                Assert.Equal("1001", order.CustomerNumber);
+                Assert.Equal(new[] { "SOFA3-L", "FRAME3", "GLUE", "TABLE1" }, order.Rows.Select(r => r.ArticleNumber));
+                Assert.Equal(new int?[] { null, 1, 1, null }, order.Rows.Select(r => r.HeadRow));
+                Assert.Equal(new double?[] { 2, 2, 4, 1 }, order.Rows.Select(r => r.Quantity));
+                Assert.Equal("Soffa limmad BLUE", order.Rows[0].Text);
+                Assert.False(File.Exists(file));
+                Assert.True(File.Exists(Path.Combine(folder, Defs.FolderName, "import", "behandlade", "order.csv")));
+
+                Assert.Equal(1, ApplicationController.CreateOfferInAdmin("1001", rows));
+                Assert.Equal(2, ApplicationController.CreateOrderInAdmin("1001", rows));
+            }
+        }
+
+        [Fact]
+        public void Visma_refuses_an_unknown_customer_and_a_missing_company()
+        {
+            var folder = TestCompany.Create();
+            var rows = new AdminOrderRow[0];
+
+            var exc = Assert.Throws<Exception>(() => ApplicationController.CreateOrderInAdmin("9999", rows));
+            Assert.Contains("9999", exc.Message);
+
+            File.Delete(Path.Combine(folder, AdminController.CompanyFileName));
+            exc = Assert.Throws<Exception>(() => ApplicationController.CreateOfferInAdmin("1001", rows));
+            Assert.Contains(folder, exc.Message);
+        }
+    }
+}
