@@ -15,7 +15,7 @@ namespace BELNOLIOCommonClasses.Logging
         public static readonly LogController Instance = new LogController();
 
         /// <summary>
-        /// Sends everything logged from now on to the file, replacing an earlier log file.
+        /// Sends everything logged from now on to the file, in place of the file of an earlier call.
         /// </summary>
         public static void LogToFile(string filename)
         {

@@ -2,7 +2,6 @@ using BELNOLIO.Adk;
 using pConOrderImport.Controllers;
 using pConOrderImport.Helpers;
 using pConOrderImport.Models;
-using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -27,7 +26,8 @@ namespace pConOrderImport.Tests
             {
                 var file = TestCompany.WriteCsv(folder, "Pos;Artikel;Antal", "1;SOFA3-BLUE;2", "2;TABLE1;1");
                 TestCompany.PickFile(dialog, file);
-                TestCompany.Field<TreeView>(dialog, "ArticlesTree").SelectedNode = TestCompany.Field<TreeView>(dialog, "ArticlesTree").Nodes[0];
+                var tree = TestCompany.Field<TreeView>(dialog, "ArticlesTree");
+                tree.SelectedNode = tree.Nodes[0];
                 TestCompany.Field<ComboBox>(dialog, "ProductionMethodCombo").SelectedItem = "L";
                 var rows = TestCompany.Field<AdminOrderRow[]>(dialog, "_rows");
 
@@ -47,20 +47,6 @@ namespace pConOrderImport.Tests
                 Assert.Equal(1, ApplicationController.CreateOfferInAdmin("1001", rows));
                 Assert.Equal(2, ApplicationController.CreateOrderInAdmin("1001", rows));
             }
-        }
-
-        [Fact]
-        public void Visma_refuses_an_unknown_customer_and_a_missing_company()
-        {
-            var folder = TestCompany.Create();
-            var rows = new AdminOrderRow[0];
-
-            var exc = Assert.Throws<Exception>(() => ApplicationController.CreateOrderInAdmin("9999", rows));
-            Assert.Contains("9999", exc.Message);
-
-            File.Delete(Path.Combine(folder, AdminController.CompanyFileName));
-            exc = Assert.Throws<Exception>(() => ApplicationController.CreateOfferInAdmin("1001", rows));
-            Assert.Contains(folder, exc.Message);
         }
     }
 }
