@@ -1,5 +1,3 @@
-using System;
-
 namespace pConOrderImport
 {
     public static class Defs
