@@ -20,10 +20,9 @@ namespace pConOrderImport.Controllers
         /// </summary>
         public static AdminOrderRow[] TranslatepConItemsToAdminArticles(pConItem[] items)
         {
-            var rows = new List<AdminOrderRow>();
-            try
+            return InAdmin(() =>
             {
-                ConnectToAdmin();
+                var rows = new List<AdminOrderRow>();
                 foreach (var item in items)
                 {
                     var row = new AdminOrderRow
@@ -47,12 +46,8 @@ namespace pConOrderImport.Controllers
                             item.Position, item.ArticleId));
                     SetArticle(row, article);
                 }
-            }
-            finally
-            {
-                AdminController._Instance.DisconnectFromAdk();
-            }
-            return rows.ToArray();
+                return rows.ToArray();
+            });
         }
 
         /// <summary>
@@ -61,18 +56,13 @@ namespace pConOrderImport.Controllers
         /// </summary>
         public static AdminOrderRow[] ChangeProductionMethodFor(AdminOrderRow head, string productionMethod, AdminOrderRow[] rows)
         {
-            try
+            return InAdmin(() =>
             {
-                ConnectToAdmin();
                 var children = SetParcel(head, productionMethod, rows.Max(r => r.Id) + 1);
                 var new_rows = rows.Where(r => r.ParentId != head.Id).ToList();
                 new_rows.InsertRange(new_rows.IndexOf(head) + 1, children);
                 return new_rows.ToArray();
-            }
-            finally
-            {
-                AdminController._Instance.DisconnectFromAdk();
-            }
+            });
         }
 
         public static long CreateOrderInAdmin(string customerNumber, AdminOrderRow[] rows)
@@ -107,10 +97,18 @@ namespace pConOrderImport.Controllers
                 HeadRow = r.ParentId.HasValue ? ordered.FindIndex(h => h.Id == r.ParentId) + 1 : (int?)null
             }).ToArray();
 
+            return InAdmin(() => AdminController._Instance.CreateDocument(kind.ToString(), customerNumber, document_rows));
+        }
+
+        /// <summary>
+        /// Runs the work connected to Visma and disconnects afterwards, also when it throws.
+        /// </summary>
+        static T InAdmin<T>(Func<T> work)
+        {
             try
             {
                 ConnectToAdmin();
-                return AdminController._Instance.CreateDocument(kind.ToString(), customerNumber, document_rows);
+                return work();
             }
             finally
             {
