@@ -48,5 +48,26 @@ namespace pConOrderImport.Tests
                 Assert.Equal(2, ApplicationController.CreateOrderInAdmin("1001", rows));
             }
         }
+
+        [Fact]
+        public void When_the_order_fails_the_dialog_stays_open_and_the_file_stays()
+        {
+            var folder = TestCompany.Create();
+            using (var dialog = TestCompany.OpenDialog(ApplicationCommandLines.ActionType.ImportpConOrderAction))
+            using (var closer = new Timer { Interval = 200 })
+            {
+                var file = TestCompany.WriteCsv(folder, "Pos;Artikel;Antal", "2;TABLE1;1");
+                TestCompany.PickFile(dialog, file);
+                File.Delete(Path.Combine(folder, AdminController.CompanyFileName));
+                // Closes the error message, which the click shows modally.
+                closer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f != dialog).ToList().ForEach(f => f.Close());
+                closer.Start();
+
+                TestCompany.Field<Button>(dialog, "CreateOrderButton").PerformClick();
+
+                Assert.Equal(DialogResult.None, dialog.DialogResult);
+                Assert.True(File.Exists(file));
+            }
+        }
     }
 }

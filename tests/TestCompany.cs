@@ -70,13 +70,13 @@ namespace pConOrderImport.Tests
         /// </summary>
         public static void PickFile(ImportOrderDialog dialog, string file)
         {
-            dialog.ImportpConOrderVM.OrderFile = file;
             Field<List<pConItem>>(dialog, "pcon_items").Clear();
             CSVController.Load(file, (Action<int, string[], string[]>)Delegate.CreateDelegate(
                 typeof(Action<int, string[], string[]>), dialog, "ProcesspConFile"), Encoding.Default);
             var rows = ApplicationController.TranslatepConItemsToAdminArticles(Field<List<pConItem>>(dialog, "pcon_items").ToArray());
             DialogField("_rows").SetValue(dialog, rows);
             typeof(ImportOrderDialog).GetMethod("PopulateTree", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { rows });
+            dialog.ImportpConOrderVM.OrderFile = file;
         }
 
         public static T Field<T>(ImportOrderDialog dialog, string name)

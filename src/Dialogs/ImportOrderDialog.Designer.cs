@@ -130,7 +130,7 @@ namespace pConOrderImport.Dialogs
             // CreateOrderButton
             // 
             this.CreateOrderButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.CreateOrderButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.CreateOrderButton.DialogResult = System.Windows.Forms.DialogResult.None;
             this.CreateOrderButton.Location = new System.Drawing.Point(416, 466);
             this.CreateOrderButton.Name = "CreateOrderButton";
             this.CreateOrderButton.Size = new System.Drawing.Size(100, 23);

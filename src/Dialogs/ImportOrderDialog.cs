@@ -60,8 +60,6 @@ namespace pConOrderImport.Dialogs
 
             try
             {
-                ImportpConOrderVM.OrderFile = this.OpenCSVFileDialog.FileName;
-
                 // Cleared so that picking a second file does not add to the first file's items.
                 pcon_items.Clear();
 
@@ -72,6 +70,10 @@ namespace pConOrderImport.Dialogs
                 _rows = ApplicationController.TranslatepConItemsToAdminArticles(pcon_items.ToArray());
 
                 PopulateTree(_rows);
+
+                // Set only once the file has loaded, so that a file that fails keeps the last file
+                // with its rows.
+                ImportpConOrderVM.OrderFile = this.OpenCSVFileDialog.FileName;
             }
             catch (Exception exc)
             {
