@@ -66,7 +66,7 @@ namespace pConOrderImport.Tests
         }
 
         /// <summary>
-        /// What SelectExcelFileButton_Click does once the file dialog has answered.
+        /// What SelectFileButton_Click does once the file dialog has answered.
         /// </summary>
         public static void PickFile(ImportOrderDialog dialog, string file)
         {

@@ -20,7 +20,7 @@ namespace pConOrderImport.Dialogs
             this.CustomerTB = new System.Windows.Forms.TextBox();
             this.pConFileLabel = new System.Windows.Forms.Label();
             this.pConFileTB = new System.Windows.Forms.TextBox();
-            this.SelectExcelFileButton = new System.Windows.Forms.Button();
+            this.SelectFileButton = new System.Windows.Forms.Button();
             this.OpenCSVFileDialog = new System.Windows.Forms.OpenFileDialog();
             this.ArticlesLabel = new System.Windows.Forms.Label();
             this.ArticlesTree = new System.Windows.Forms.TreeView();
@@ -70,15 +70,15 @@ namespace pConOrderImport.Dialogs
             this.pConFileTB.Size = new System.Drawing.Size(200, 23);
             this.pConFileTB.TabIndex = 3;
             // 
-            // SelectExcelFileButton
+            // SelectFileButton
             // 
-            this.SelectExcelFileButton.Location = new System.Drawing.Point(522, 59);
-            this.SelectExcelFileButton.Name = "SelectExcelFileButton";
-            this.SelectExcelFileButton.Size = new System.Drawing.Size(75, 23);
-            this.SelectExcelFileButton.TabIndex = 4;
-            this.SelectExcelFileButton.Text = "V&älj";
-            this.SelectExcelFileButton.UseVisualStyleBackColor = true;
-            this.SelectExcelFileButton.Click += new System.EventHandler(this.SelectExcelFileButton_Click);
+            this.SelectFileButton.Location = new System.Drawing.Point(522, 59);
+            this.SelectFileButton.Name = "SelectFileButton";
+            this.SelectFileButton.Size = new System.Drawing.Size(75, 23);
+            this.SelectFileButton.TabIndex = 4;
+            this.SelectFileButton.Text = "V&älj";
+            this.SelectFileButton.UseVisualStyleBackColor = true;
+            this.SelectFileButton.Click += new System.EventHandler(this.SelectFileButton_Click);
             // 
             // OpenCSVFileDialog
             // 
@@ -178,7 +178,7 @@ namespace pConOrderImport.Dialogs
             this.Controls.Add(this.ProductionMethodLabel);
             this.Controls.Add(this.ArticlesTree);
             this.Controls.Add(this.ArticlesLabel);
-            this.Controls.Add(this.SelectExcelFileButton);
+            this.Controls.Add(this.SelectFileButton);
             this.Controls.Add(this.pConFileTB);
             this.Controls.Add(this.pConFileLabel);
             this.Controls.Add(this.CustomerTB);
@@ -188,7 +188,7 @@ namespace pConOrderImport.Dialogs
             this.Name = "ImportOrderDialog";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Importera pCon-fil";
-            this.Load += new System.EventHandler(this.ImportExcelOrderDialog_Load);
+            this.Load += new System.EventHandler(this.ImportOrderDialog_Load);
             this.Shown += new System.EventHandler(this.ImportOrderDialog_Shown);
             ((System.ComponentModel.ISupportInitialize)(this.VMBS)).EndInit();
             this.ResumeLayout(false);
@@ -201,7 +201,7 @@ namespace pConOrderImport.Dialogs
         private System.Windows.Forms.TextBox CustomerTB;
         private System.Windows.Forms.Label pConFileLabel;
         private System.Windows.Forms.TextBox pConFileTB;
-        private System.Windows.Forms.Button SelectExcelFileButton;
+        private System.Windows.Forms.Button SelectFileButton;
         private System.Windows.Forms.OpenFileDialog OpenCSVFileDialog;
         private System.Windows.Forms.Label ArticlesLabel;
         private System.Windows.Forms.TreeView ArticlesTree;

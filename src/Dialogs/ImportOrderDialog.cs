@@ -51,7 +51,7 @@ namespace pConOrderImport.Dialogs
             }
         }
 
-        private void SelectExcelFileButton_Click(object sender, EventArgs e)
+        private void SelectFileButton_Click(object sender, EventArgs e)
         {
             if (DialogResult.OK != this.OpenCSVFileDialog.ShowDialog())
             {
@@ -118,7 +118,7 @@ namespace pConOrderImport.Dialogs
             pcon_items.Add(new_item);
         }
 
-        private void ImportExcelOrderDialog_Load(object sender, EventArgs e)
+        private void ImportOrderDialog_Load(object sender, EventArgs e)
         {
             InitUI();
         }
@@ -259,7 +259,7 @@ namespace pConOrderImport.Dialogs
         private void SelectFileTimer_Tick(object sender, EventArgs e)
         {
             this.SelectFileTimer.Stop();
-            this.SelectExcelFileButton_Click(this, new EventArgs());
+            this.SelectFileButton_Click(this, new EventArgs());
         }
 
         private void ImportOrderDialog_Shown(object sender, EventArgs e)
