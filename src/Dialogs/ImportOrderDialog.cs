@@ -64,7 +64,7 @@ namespace pConOrderImport.Dialogs
                 pcon_items.Clear();
 
                 Controllers.CSVController.Load(OpenCSVFileDialog.FileName,
-                    new Action<int, String[], String[]>(ProcesspConFile),
+                    ProcesspConFile,
                     System.Text.Encoding.Default);
 
                 _rows = ApplicationController.TranslatepConItemsToAdminArticles(pcon_items.ToArray());

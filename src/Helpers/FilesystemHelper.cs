@@ -276,14 +276,10 @@ namespace pConOrderImport.Helpers
         /// </summary>
         internal static string GetApplicationFolder(Defs.ApplicationFolders folder)
         {
-            var application_folder = String.Empty;
-            var folder_name = String.Empty;
-
             switch (folder)
             {
                 case Defs.ApplicationFolders.Logs:
-                    folder_name = Defs.GetFolderName(folder);
-                    return Path.Combine(Globals.Instance.GetCommonDataDir(), folder_name);
+                    return Path.Combine(Globals.Instance.GetCommonDataDir(), Defs.GetFolderName(folder));
                 default:
                     throw new NotImplementedException("GetApplicationFolder is not implemented for " + folder.ToString());
             }
